@@ -1,0 +1,34 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace UBoardRecorder.AutoUpdater
+{
+    /// <summary>
+    /// RocketAnimation.xaml 的交互逻辑
+    /// </summary>
+    public partial class RocketAnimation : UserControl
+    {
+        public RocketAnimation(string MainPath)
+        {
+            InitializeComponent();
+            
+            // Uri(string) throws unless MainPath is absolute.
+            Animation_dh.Source = new Uri(MainPath + @"/Animation/rec.avi");
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            Animation_dh.Play();
+        }
+
+        /// <summary>
+        /// Loops the video, because LoadedBehavior is Manual and nothing else restarts it.
+        /// </summary>
+        private void Mediaplayer_MediaEnded(object sender, RoutedEventArgs e)
+        {
+            Animation_dh.Position = TimeSpan.FromTicks(1);
+            Animation_dh.Play();
+        }
+    }
+}
