@@ -40,6 +40,8 @@ namespace UBoardRecorder.AutoUpdater
             // The EllipseGeometry bindings in the XAML resolve against this control's own
             // properties.
             DataContext = this;
+            // The circle fills the grid's width as the animation grows it.
+            RootGrid.SizeChanged += (sender, e) => EllipseRadius = e.NewSize.Width / 2;
             // Loaded can fire again when the control is re-added to the tree, which restarts the
             // animation.
             Loaded += (sender, e) =>
