@@ -80,40 +80,40 @@ namespace UBoardRecorder.AutoUpdater
 
             // Width and Height both animate from RootGrid.Width, so the grid stays square and its
             // Height value is ignored.
-            DoubleAnimation to = new DoubleAnimation()
+            DoubleAnimation toWidth = new DoubleAnimation()
             {
                 From = (RootGrid.Width / 3), To = (RootGrid.Width / 2), Duration = timeTo, EasingFunction = toEase
             };
-            DoubleAnimation to1 = new DoubleAnimation()
+            DoubleAnimation toHeight = new DoubleAnimation()
             {
                 From = (RootGrid.Width / 3), To = (RootGrid.Width / 2), Duration = timeTo, EasingFunction = toEase
             };
 
-            // This starts at timeTo, where "to" ends, and carries on from W/2 to W. With W = 300,
+            // This starts at timeTo, where toWidth ends, and carries on from W/2 to W. With W = 300,
             // the grid grows 100 to 150 over 0 to 0.8 s, then 150 to 300 over 0.8 to 1.2 s.
-            DoubleAnimation toMax = new DoubleAnimation()
+            DoubleAnimation toMaxWidth = new DoubleAnimation()
             {
                 From = (RootGrid.Width / 2), To = RootGrid.Width, Duration = timeToMax,
                 BeginTime = timeTo, EasingFunction = toMaxEase
             };
-            DoubleAnimation toMax1 = new DoubleAnimation()
+            DoubleAnimation toMaxHeight = new DoubleAnimation()
             {
                 From = (RootGrid.Width / 2), To = RootGrid.Width, Duration = timeToMax,
                 BeginTime = timeTo, EasingFunction = toMaxEase
             };
 
-            // Fades the image in, starting while toMax is still running (1.0 s against 1.2 s).
-            DoubleAnimation scale = new DoubleAnimation()
+            // Fades the image in, starting while toMaxWidth is still running (1.0 s against 1.2 s).
+            DoubleAnimation fadeInImg = new DoubleAnimation()
             {
                 From = Img.Opacity, To = 1, Duration = timeScale, BeginTime = timeScaleStart
             };
             // The image shrinks to three fifths of its width, e.g. 100 to 60, over 0.2 s.
-            DoubleAnimation scale1 = new DoubleAnimation()
+            DoubleAnimation scaleWidth = new DoubleAnimation()
             {
                 From = Img.Width, To = Img.Width * 3 / 5, Duration = timeScale,
                 BeginTime = timeScaleStart, EasingFunction = scaleEase
             };
-            DoubleAnimation scale2 = new DoubleAnimation()
+            DoubleAnimation scaleHeight = new DoubleAnimation()
             {
                 From = Img.Width, To = Img.Width * 3 / 5, Duration = timeScale,
                 BeginTime = timeScaleStart, EasingFunction = scaleEase
@@ -122,34 +122,34 @@ namespace UBoardRecorder.AutoUpdater
             Storyboard.SetTarget(fadeIn, RootGrid);
             Storyboard.SetTargetProperty(fadeIn, new PropertyPath(OpacityProperty));
 
-            Storyboard.SetTarget(to, RootGrid);
-            Storyboard.SetTargetProperty(to, new PropertyPath(WidthProperty));
-            Storyboard.SetTarget(to1, RootGrid);
-            Storyboard.SetTargetProperty(to1, new PropertyPath(HeightProperty));
+            Storyboard.SetTarget(toWidth, RootGrid);
+            Storyboard.SetTargetProperty(toWidth, new PropertyPath(WidthProperty));
+            Storyboard.SetTarget(toHeight, RootGrid);
+            Storyboard.SetTargetProperty(toHeight, new PropertyPath(HeightProperty));
 
-            Storyboard.SetTarget(toMax, RootGrid);
-            Storyboard.SetTargetProperty(toMax, new PropertyPath(WidthProperty));
-            Storyboard.SetTarget(toMax1, RootGrid);
-            Storyboard.SetTargetProperty(toMax1, new PropertyPath(HeightProperty));
+            Storyboard.SetTarget(toMaxWidth, RootGrid);
+            Storyboard.SetTargetProperty(toMaxWidth, new PropertyPath(WidthProperty));
+            Storyboard.SetTarget(toMaxHeight, RootGrid);
+            Storyboard.SetTargetProperty(toMaxHeight, new PropertyPath(HeightProperty));
 
-            Storyboard.SetTarget(scale, Img);
-            Storyboard.SetTargetProperty(scale, new PropertyPath(OpacityProperty));
-            Storyboard.SetTarget(scale1, Img);
-            Storyboard.SetTargetProperty(scale1, new PropertyPath(WidthProperty));
-            Storyboard.SetTarget(scale2, Img);
-            Storyboard.SetTargetProperty(scale2, new PropertyPath(HeightProperty));
+            Storyboard.SetTarget(fadeInImg, Img);
+            Storyboard.SetTargetProperty(fadeInImg, new PropertyPath(OpacityProperty));
+            Storyboard.SetTarget(scaleWidth, Img);
+            Storyboard.SetTargetProperty(scaleWidth, new PropertyPath(WidthProperty));
+            Storyboard.SetTarget(scaleHeight, Img);
+            Storyboard.SetTargetProperty(scaleHeight, new PropertyPath(HeightProperty));
 
             Storyboard storyboard = new Storyboard();
             storyboard.Children.Add(fadeIn);
 
-            storyboard.Children.Add(to);
-            storyboard.Children.Add(to1);
-            storyboard.Children.Add(toMax);
-            storyboard.Children.Add(toMax1);
+            storyboard.Children.Add(toWidth);
+            storyboard.Children.Add(toHeight);
+            storyboard.Children.Add(toMaxWidth);
+            storyboard.Children.Add(toMaxHeight);
 
-            storyboard.Children.Add(scale1);
-            storyboard.Children.Add(scale2);
-            storyboard.Children.Add(scale);
+            storyboard.Children.Add(scaleWidth);
+            storyboard.Children.Add(scaleHeight);
+            storyboard.Children.Add(fadeInImg);
 
             // Every child time above is measured after this 0.7 s delay, so the whole animation
             // ends at 1.9 s.
