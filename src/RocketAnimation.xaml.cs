@@ -14,12 +14,12 @@ namespace UBoardRecorder.AutoUpdater
             InitializeComponent();
             
             // Uri(string) throws unless MainPath is absolute.
-            Animation_dh.Source = new Uri(MainPath + @"/Animation/rec.avi");
+            RocketVideo.Source = new Uri(MainPath + @"/Animation/rec.avi");
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            Animation_dh.Play();
+            RocketVideo.Play();
         }
 
         /// <summary>
@@ -27,8 +27,8 @@ namespace UBoardRecorder.AutoUpdater
         /// </summary>
         private void Mediaplayer_MediaEnded(object sender, RoutedEventArgs e)
         {
-            Animation_dh.Position = TimeSpan.FromTicks(1);
-            Animation_dh.Play();
+            RocketVideo.Position = TimeSpan.FromTicks(1);
+            RocketVideo.Play();
         }
     }
 }
