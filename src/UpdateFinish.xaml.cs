@@ -33,7 +33,7 @@ namespace UBoardRecorder.AutoUpdater
             };
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void MinimizeButton_Click(object sender, RoutedEventArgs e)
         {
             WindowState = WindowState.Minimized;
         }
